@@ -26,9 +26,9 @@ public class AICheckpointReached : MonoBehaviour {
 	}
 	void OnCollisionEnter(Collision colliderAI){
 		if (colliderAI.gameObject.tag == "Water") {
-			// Respawns at the checkpoint last passed.
-			transform.position = Targets [currentCheckpoint - 1].position;
-			transform.rotation = Targets [currentCheckpoint - 1].rotation;
+			// Respawns at the checkpoint last passed; at checkpoint 0 that is the finish.
+			transform.position = Targets [(currentCheckpoint + Targets.Length - 1) % Targets.Length].position;
+			transform.rotation = Targets [(currentCheckpoint + Targets.Length - 1) % Targets.Length].rotation;
 		}
 	}
 	void Update () {

@@ -32,14 +32,14 @@ public class AwakeInst : MonoBehaviour {
 
 		// Level 1 leaves the cars where the scene places them. Levels 2 to 6 move them to spawn
 		// points.
-		if (PlayerPrefs.GetInt ("levelCurrent") == 1) {
+		if (PlayerPrefs.GetInt ("LevelCurrent" + PlayerPrefs.GetInt ("Location")) == 1) {
 
 			Level1.SetActive (true);
 		
 
 		}
 
-		if (PlayerPrefs.GetInt ("levelCurrent") == 2) {
+		if (PlayerPrefs.GetInt ("LevelCurrent" + PlayerPrefs.GetInt ("Location")) == 2) {
 			
 			Level2.SetActive (true);
 		
@@ -56,7 +56,7 @@ public class AwakeInst : MonoBehaviour {
 
 		}
 
-		if (PlayerPrefs.GetInt ("levelCurrent") == 3) {
+		if (PlayerPrefs.GetInt ("LevelCurrent" + PlayerPrefs.GetInt ("Location")) == 3) {
 			
 			Level3.SetActive (true);
 		
@@ -69,7 +69,7 @@ public class AwakeInst : MonoBehaviour {
 			CarsAI [2].transform.position = Targets [5].transform.position;
 			CarsAI [2].transform.rotation = Targets [5].transform.rotation;
 		}
-		if (PlayerPrefs.GetInt ("levelCurrent") == 4) {
+		if (PlayerPrefs.GetInt ("LevelCurrent" + PlayerPrefs.GetInt ("Location")) == 4) {
 			
 			Level4.SetActive (true);
 
@@ -82,7 +82,7 @@ public class AwakeInst : MonoBehaviour {
 			CarsAI [2].transform.position = Targets [11].transform.position;
 			CarsAI [2].transform.rotation = Targets [11].transform.rotation;
 		}
-		if (PlayerPrefs.GetInt ("levelCurrent") == 5) {
+		if (PlayerPrefs.GetInt ("LevelCurrent" + PlayerPrefs.GetInt ("Location")) == 5) {
 			
 			Level5.SetActive (true);
 
@@ -95,7 +95,7 @@ public class AwakeInst : MonoBehaviour {
 			CarsAI [2].transform.position = Targets [15].transform.position;
 			CarsAI [2].transform.rotation = Targets [15].transform.rotation;
 		}
-		if (PlayerPrefs.GetInt ("levelCurrent") == 6) {
+		if (PlayerPrefs.GetInt ("LevelCurrent" + PlayerPrefs.GetInt ("Location")) == 6) {
 			
 			Level6.SetActive (true);
 

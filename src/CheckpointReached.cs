@@ -82,10 +82,10 @@ public class CheckpointReached : MonoBehaviour
     {
         if(collider.gameObject.tag == "Water")
         {
-            // This respawns the car at the last checkpoint passed. At checkpoint 0 the index
-            // becomes -1 and the call throws.
-            transform.position = Targets[currentCheckpoint - 1].position;
-            transform.rotation = Targets[currentCheckpoint - 1].rotation;
+            // This respawns the car at the last checkpoint passed; at checkpoint 0 that is the
+            // last in the list, the finish.
+            transform.position = Targets[(currentCheckpoint + Targets.Length - 1) % Targets.Length].position;
+            transform.rotation = Targets[(currentCheckpoint + Targets.Length - 1) % Targets.Length].rotation;
             // After moving the car, the car is toggled through AwakeInst on the game canvas.
             GameObject.Find("CanvasGame").GetComponent<AwakeInst>().OnOfCar();
         }

@@ -240,9 +240,8 @@ public class MenuManager : MonoBehaviour {
 			else
 			{
 				int stars = 0;
-				// Star keys always use the "lvl0_" prefix whatever the location, and levels are
-				// numbered from 1.
-				string prefs = "lvl0_" + (i+1).ToString();
+				// Star keys are "lvl" + location + "_" + level, and levels are numbered from 1.
+				string prefs = "lvl" + locationNum + "_" + (i+1).ToString();
 
 				if (PlayerPrefs.HasKey(prefs))
 				{

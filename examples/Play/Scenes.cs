@@ -116,7 +116,7 @@ public static class Scenes
 		for (int i = 0; i < names.Length; i++)
 		{
 			GameObject checkpoint = Make(names[i], checkpoints);
-			checkpoint.transform.position = new Vector3(100 * (i % 2), 0, 100 * (i + 1) % 300);
+			checkpoint.transform.position = new Vector3(100 * (i % 2), 0, 100 * (i + 1));
 			Add<Collider>("Trigger", checkpoint);
 		}
 		GameObject arrow = Make("Arrow");
