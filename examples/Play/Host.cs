@@ -16,7 +16,17 @@ public static class Host
 	{
 		Scenes.Register();
 		Console.WriteLine(Run("load menu"));
-		for (string line; (line = Console.ReadLine()) != null;) Console.WriteLine(Run(line));
+		for (string line; (line = Console.ReadLine()) != null;)
+		{
+			try
+			{
+				Console.WriteLine(Run(line));
+			}
+			catch (FormatException)
+			{
+				Console.WriteLine("not a number in: " + line);
+			}
+		}
 	}
 
 	public static GameObject Find(string name)
