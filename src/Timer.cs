@@ -24,11 +24,10 @@ public class Timer : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         milsec += Time.deltaTime;
-        // A second is counted at 0.99 seconds of elapsed time, and the leftover time is dropped.
-        // So the clock runs slightly fast and depends on frame rate.
-        if (milsec >= 0.99f)
+        // A second is counted at each full second of elapsed time, and the leftover time is kept.
+        if (milsec >= 1f)
         {
-            milsec = 0;
+            milsec -= 1f;
             sec++;
            }
         if (sec >= 60)
@@ -37,9 +36,9 @@ public class Timer : MonoBehaviour {
             min++;
         }
 
-        // For example, 1 minute, 5 seconds and 0.42 gives "01.05.42". The ".00" format adds the
-        // fractional digits after a dot.
-        timer = min.ToString("00") + "." + sec.ToString("00") + milsec.ToString(".00");
+        // For example, 1 minute, 5 seconds and 0.42 gives "01.05.42". The hundredths are cut, not
+        // rounded, so 0.999 shows as ".99" and never as "1.00".
+        timer = min.ToString("00") + "." + sec.ToString("00") + "." + ((int)(milsec * 100)).ToString("00");
         timerLeft.text = timer;
 	}
 }

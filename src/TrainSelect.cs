@@ -216,8 +216,8 @@ public class TrainSelect : MonoBehaviour
         }
         
         
-		// Upgrades are available only on owned vehicles. For vehicles not owned, the price label
-		// is shown instead.
+		// Upgrades are available only on owned vehicles, each button priced for the next level. For
+		// vehicles not owned, the price label is shown instead.
 		if (trainmass[Global.TrainSelect] == 1) 
 		{
             this.spent.enabled = false;
@@ -226,6 +226,7 @@ public class TrainSelect : MonoBehaviour
                 sliders[i].interactable = true;
                 buybutton[i].SetActive(true);
             }
+            mag();
 		}
 		else
 		{
@@ -280,9 +281,10 @@ public class TrainSelect : MonoBehaviour
         if (PlayerPrefs.GetInt("Score", 0) >= boughtSlider)
         {
             PlayerPrefs.SetInt("Score", PlayerPrefs.GetInt("Score", 0) - boughtSlider);
-            // The saved level becomes the slider's current value plus one, not the saved level
-            // plus one.
-            PlayerPrefs.SetFloat("Svalue" + Global.TrainSelect + i, sliders[i].value + 1);
+            // The saved level becomes the slider's value when it was moved past the saved level,
+            // else the next level, as priced.
+            float saved = PlayerPrefs.GetFloat("Svalue" + Global.TrainSelect + i, 0);
+            PlayerPrefs.SetFloat("Svalue" + Global.TrainSelect + i, sliders[i].value > saved ? sliders[i].value : saved + 1);
             scoreadd = PlayerPrefs.GetInt("Score", 0);
             Score.text = scoreadd.ToString();
             mag();
@@ -372,11 +374,11 @@ public class TrainSelect : MonoBehaviour
         {
             float cost = 0;
             
-            // When a slider is past its saved level, the price shown is the sum of 250 × j for j
-            // from 1 up to the slider value. For value 3 that is 250 + 500 + 750 = 1500.
+            // When a slider is past its saved level, the price shown is the sum of 250 × j for each
+            // level j past the saved one up to the slider value. From 1 to 3 that is 500 + 750 = 1250.
             if (sliders[i].value - PlayerPrefs.GetFloat("Svalue" + Global.TrainSelect + i, 0) != 0)
             {
-                for (int j = 1; j <= sliders[i].value; j++)
+                for (int j = (int)PlayerPrefs.GetFloat("Svalue" + Global.TrainSelect + i, 0) + 1; j <= sliders[i].value; j++)
                 {
                     cost += j * 250;
                 }

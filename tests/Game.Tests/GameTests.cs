@@ -178,18 +178,23 @@ public class GameTests
 	[Fact]
 	public void UpgradesAreBoughtWithScore()
 	{
-		PlayerPrefs.SetInt("Score", 1000);
-		Run("load menu", "slide Upgrade0 1");
+		PlayerPrefs.SetInt("Score", 3000);
+		Run("load menu", "click Garage buyUP 2");
+		Assert.Equal(new[] { 2750, 1 }, new[] { Score, (int)PlayerPrefs.GetFloat("Svalue02") });
+		Run("slide Upgrade0 1");
 		Assert.Equal("250", TextOf("Cost0"));
 		Run("click Garage buyUP 0");
-		Assert.Equal(750, Score);
+		Assert.Equal(2500, Score);
 		Assert.Equal(PlayerPrefs.GetFloat("Svalue00"), Of<Slider>("Upgrade0").value);
-		Assert.Equal("750", TextOf("Cost0"));
-		Run("slide Upgrade0 0", "slide Upgrade1 3");
-		Assert.Equal(PlayerPrefs.GetFloat("Svalue00"), Of<Slider>("Upgrade0").value);
+		Assert.Equal("500", TextOf("Cost0"));
+		Run("slide Upgrade0 3");
+		Assert.Equal("1250", TextOf("Cost0"));
+		Run("click Garage buyUP 0", "slide Upgrade0 0", "slide Upgrade1 3");
+		Assert.Equal(new[] { 1250, 3 }, new[] { Score, (int)PlayerPrefs.GetFloat("Svalue00") });
+		Assert.Equal(3, Of<Slider>("Upgrade0").value);
 		Assert.Equal("1500", TextOf("Cost1"));
 		Run("click Garage buyUP 1");
-		Assert.Equal(750, Score);
+		Assert.Equal(1250, Score);
 		Assert.False(PlayerPrefs.HasKey("Svalue01"));
 	}
 
