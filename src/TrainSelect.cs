@@ -226,7 +226,7 @@ public class TrainSelect : MonoBehaviour
                 sliders[i].interactable = true;
                 buybutton[i].SetActive(true);
             }
-            mag();
+            PriceNextLevels();
 		}
 		else
 		{
@@ -277,17 +277,17 @@ public class TrainSelect : MonoBehaviour
    
     public void buyUP(int i)
     {
-        int boughtSlider = (int)cost[i];
-        if (PlayerPrefs.GetInt("Score", 0) >= boughtSlider)
+        int price = (int)cost[i];
+        if (PlayerPrefs.GetInt("Score", 0) >= price)
         {
-            PlayerPrefs.SetInt("Score", PlayerPrefs.GetInt("Score", 0) - boughtSlider);
+            PlayerPrefs.SetInt("Score", PlayerPrefs.GetInt("Score", 0) - price);
             // The saved level becomes the slider's value when it was moved past the saved level,
             // else the next level, as priced.
             float saved = PlayerPrefs.GetFloat("Svalue" + Global.TrainSelect + i, 0);
             PlayerPrefs.SetFloat("Svalue" + Global.TrainSelect + i, sliders[i].value > saved ? sliders[i].value : saved + 1);
             scoreadd = PlayerPrefs.GetInt("Score", 0);
             Score.text = scoreadd.ToString();
-            mag();
+            PriceNextLevels();
 
             if(sliders[i].value == sliders[i].maxValue)
             {
@@ -333,7 +333,7 @@ public class TrainSelect : MonoBehaviour
 	{
 	}
 
-	private void mag()
+	private void PriceNextLevels()
     {
         for(int i = 0; i < sliders.Length; i++)
         {
@@ -345,12 +345,9 @@ public class TrainSelect : MonoBehaviour
         
         for (int i = 0; i < money.Length; i++)
         {
-            float cost = 0;
-            float sliderValue = PlayerPrefs.GetFloat("Svalue" + Global.TrainSelect + i, 0);
-            int sliderI = (int)sliderValue;
-            sliderI += 1;
-            // The next upgrade costs 250 times the next level, so level 2 costs 750.
-            cost += sliderI * 250;
+            int nextLevel = (int)PlayerPrefs.GetFloat("Svalue" + Global.TrainSelect + i, 0) + 1;
+            // The next upgrade costs 250 times the next level, so after level 2 it costs 750.
+            float cost = nextLevel * 250;
             this.cost[i] = cost;
             if (cost != 0)
             {
