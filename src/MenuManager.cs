@@ -78,9 +78,9 @@ public class MenuManager : MonoBehaviour {
 	/// </summary>
 	void SelectMenu(int i)
 	{
-	    LevelMenu.gameObject.SetActive(i == levelsSelector ? true : false);
-		LocationsMenu.gameObject.SetActive(i == locationsSelector ? true:false);
-		MainMenu.gameObject.SetActive(i == mainMenuSelector ? true : false);
+	    LevelMenu.gameObject.SetActive(i == levelsSelector);
+		LocationsMenu.gameObject.SetActive(i == locationsSelector);
+		MainMenu.gameObject.SetActive(i == mainMenuSelector);
 	}
 
 	/// <summary>
@@ -180,7 +180,7 @@ public class MenuManager : MonoBehaviour {
 			Debug.Log("Loading level " + levelID.ToString() + " in location "+ locationNum);
 			// The scene name depends on the location only, for example location 0 loads "level1".
 			// The chosen level is passed on through the saved LevelCurrent value.
-			UnityEngine.Application.LoadLevel("level" + (playerInfo.Location + 1));
+			Application.LoadLevel("level" + (playerInfo.Location + 1));
 		}
 	}
 
