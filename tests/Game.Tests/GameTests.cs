@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The jobs, driven through the start's scenes and commands as a player would.</summary>
+/// <summary>What the game does, driven through the start's scenes and commands as a player would.</summary>
 public class GameTests
 {
 	public GameTests()
